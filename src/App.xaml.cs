@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CustomCalendar
+{
+    public partial class App : Application
+    {
+    }//class
+}//namespace
