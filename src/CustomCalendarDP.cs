@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace CustomCalendar
@@ -14,7 +15,7 @@ namespace CustomCalendar
         /// <summary>
         /// Keyed by year and month, so one entry covers every day of that month.
         /// </summary>
-        private Dictionary<string, CustomMonthlyData> dataCache = new Dictionary<string, CustomMonthlyData>();
+        private ConcurrentDictionary<string, CustomMonthlyData> dataCache = new ConcurrentDictionary<string, CustomMonthlyData>();
         private CustomCalendarDP() { }
         internal static CustomCalendarDP getInstance()
         {
@@ -67,7 +68,7 @@ namespace CustomCalendar
             // running the numbers together.
             string key = year.ToString() + "." + month.ToString();
             // This first check is made outside the lock, so a hit costs no locking.
-            if (dataCache.ContainsKey(key))//Possibiliy of raicing condition..
+            if (dataCache.ContainsKey(key))
             {
                 data = dataCache[key];
             }
