@@ -21,8 +21,8 @@ namespace CustomCalendar
             {
                 // values[0] must be a DateTime; any other type throws and is logged, leaving the
                 // collection empty.
-                DateTime monthInCalendar = (DateTime)values[0];
-                HinduDayData thithi = dp.getHinduData(monthInCalendar.Year, monthInCalendar.Month, monthInCalendar.Day);
+                DateTime dayInCalendar = (DateTime)values[0];
+                HinduDayData thithi = dp.getHinduData(dayInCalendar.Year, dayInCalendar.Month, dayInCalendar.Day);
                 if (null != thithi)
                 {
                     thithiColl.Add(thithi.primaryThithi);
