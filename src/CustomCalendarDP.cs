@@ -28,8 +28,7 @@ namespace CustomCalendar
         }//getHinduData
         internal CustomMonthlyData getMonthData(int year, int month)
         {
-            CustomMonthlyData data = getMonthlyData(year, month);
-            return data;
+            return getMonthlyData(year, month);
         }//getMonthData
         internal string getImageUri(int year, int month, int day)
         {
