@@ -8,7 +8,7 @@ namespace CustomCalendar
     //Converts dependent Values - (CalendarActiveDate, DayActiveDate)
     public class DayForegroundConverter : IMultiValueConverter
     {
-        object IMultiValueConverter.Convert(object[] value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        object IMultiValueConverter.Convert(object[] value, Type targetType, object parameter, CultureInfo culture)
         {
             try
             {
